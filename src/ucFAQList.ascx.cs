@@ -24,6 +24,7 @@ public partial class ucFAQList : PagePartBase
         {
             sqlFAQ.SelectCommand = "SELECT TOP " + rowCount.ToString() + " * FROM Info WHERE (InfoType=1) AND (InfoVisibility IN (1,2)) ORDER BY InfoTime DESC";
         }
+        e.Command.CommandText = sqlFAQ.SelectCommand;
         if (userInfo != null 
             && (userInfo.UserHandler || userInfo.UserAdministrator))
         {

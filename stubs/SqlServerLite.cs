@@ -1,9 +1,8 @@
 // Stand-in for SQL Server, which can't be had on these machines: an ADO.NET provider that hands
 // every command on to SQLite (Mono.Data.Sqlite) and does only what SQL Server would do differently:
-// "SELECT TOP n ..." becomes "SELECT ... LIMIT n", a parameter named "x" is also found as "@x",
+// "SELECT TOP n ..." becomes "SELECT ... LIMIT n", a parameter named "x" is found as "@x",
 // and T-SQL's CONCAT is given to SQLite.
 using System;
-using System.Collections;
 using System.Data;
 using System.Data.Common;
 using System.Text;
@@ -21,7 +20,7 @@ public sealed class SqlServerLiteFactory : DbProviderFactory
 
     public override DbConnection CreateConnection()
     {
-        return new SqlServerLiteConnection();
+        return new SqliteConnection();
     }
 
     public override DbCommand CreateCommand()
@@ -58,60 +57,10 @@ public sealed class SqlServerLiteConcat : SqliteFunction
     }
 }
 
-public sealed class SqlServerLiteConnection : DbConnection
-{
-    internal readonly SqliteConnection Inner = new SqliteConnection();
-
-    public override string ConnectionString
-    {
-        get { return Inner.ConnectionString; }
-        set { Inner.ConnectionString = value; }
-    }
-
-    public override string Database { get { return Inner.Database; } }
-    public override string DataSource { get { return Inner.DataSource; } }
-    public override string ServerVersion { get { return Inner.ServerVersion; } }
-    public override ConnectionState State { get { return Inner.State; } }
-
-    public override void Open()
-    {
-        Inner.Open();
-    }
-
-    public override void Close()
-    {
-        Inner.Close();
-    }
-
-    public override void ChangeDatabase(string databaseName)
-    {
-        Inner.ChangeDatabase(databaseName);
-    }
-
-    protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
-    {
-        return Inner.BeginTransaction(isolationLevel);
-    }
-
-    protected override DbCommand CreateDbCommand()
-    {
-        SqlServerLiteCommand command = new SqlServerLiteCommand();
-        command.Connection = this;
-        return command;
-    }
-}
-
 public sealed class SqlServerLiteCommand : DbCommand
 {
     static readonly Regex Top = new Regex(@"^\s*select\s+top\s+(\d+)\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
     readonly SqliteCommand inner = new SqliteCommand();
-    readonly SqlServerLiteParameters parameters;
-    SqlServerLiteConnection connection;
-
-    public SqlServerLiteCommand()
-    {
-        parameters = new SqlServerLiteParameters(inner.Parameters);
-    }
 
     public override string CommandText
     {
@@ -145,15 +94,26 @@ public sealed class SqlServerLiteCommand : DbCommand
 
     protected override DbConnection DbConnection
     {
-        get { return connection; }
-        set
-        {
-            connection = (SqlServerLiteConnection)value;
-            inner.Connection = connection == null ? null : connection.Inner;
-        }
+        get { return inner.Connection; }
+        set { inner.Connection = (SqliteConnection)value; }
     }
 
-    protected override DbParameterCollection DbParameterCollection { get { return parameters; } }
+    /// <summary>
+    /// The parameters, each named with "@" from here on: ASP.NET names them without it for any
+    /// provider but SQL Server's, and the code looks them up as SQL Server names them.
+    /// </summary>
+    protected override DbParameterCollection DbParameterCollection
+    {
+        get
+        {
+            foreach (SqliteParameter parameter in inner.Parameters)
+            {
+                if (!parameter.ParameterName.StartsWith("@"))
+                    parameter.ParameterName = "@" + parameter.ParameterName;
+            }
+            return inner.Parameters;
+        }
+    }
 
     protected override DbTransaction DbTransaction
     {
@@ -189,108 +149,5 @@ public sealed class SqlServerLiteCommand : DbCommand
     public override object ExecuteScalar()
     {
         return inner.ExecuteScalar();
-    }
-}
-
-public sealed class SqlServerLiteParameters : DbParameterCollection
-{
-    readonly SqliteParameterCollection inner;
-
-    public SqlServerLiteParameters(SqliteParameterCollection inner)
-    {
-        this.inner = inner;
-    }
-
-    public override int Count { get { return inner.Count; } }
-    public override object SyncRoot { get { return inner.SyncRoot; } }
-
-    public override int Add(object value)
-    {
-        return inner.Add(value);
-    }
-
-    public override void AddRange(Array values)
-    {
-        inner.AddRange(values);
-    }
-
-    public override void Clear()
-    {
-        inner.Clear();
-    }
-
-    public override bool Contains(object value)
-    {
-        return inner.Contains(value);
-    }
-
-    public override bool Contains(string value)
-    {
-        return IndexOf(value) >= 0;
-    }
-
-    public override void CopyTo(Array array, int index)
-    {
-        inner.CopyTo(array, index);
-    }
-
-    public override IEnumerator GetEnumerator()
-    {
-        return inner.GetEnumerator();
-    }
-
-    public override int IndexOf(object value)
-    {
-        return inner.IndexOf(value);
-    }
-
-    public override int IndexOf(string parameterName)
-    {
-        int index = inner.IndexOf(parameterName);
-        if (index < 0 && parameterName.StartsWith("@"))
-        {
-            index = inner.IndexOf(parameterName.Substring(1));
-        }
-        return index;
-    }
-
-    public override void Insert(int index, object value)
-    {
-        inner.Insert(index, value);
-    }
-
-    public override void Remove(object value)
-    {
-        inner.Remove(value);
-    }
-
-    public override void RemoveAt(int index)
-    {
-        inner.RemoveAt(index);
-    }
-
-    public override void RemoveAt(string parameterName)
-    {
-        inner.RemoveAt(IndexOf(parameterName));
-    }
-
-    protected override DbParameter GetParameter(int index)
-    {
-        return inner[index];
-    }
-
-    protected override DbParameter GetParameter(string parameterName)
-    {
-        return inner[IndexOf(parameterName)];
-    }
-
-    protected override void SetParameter(int index, DbParameter value)
-    {
-        inner[index] = (SqliteParameter)value;
-    }
-
-    protected override void SetParameter(string parameterName, DbParameter value)
-    {
-        inner[IndexOf(parameterName)] = (SqliteParameter)value;
     }
 }

@@ -11,8 +11,8 @@ using System.Web.UI.WebControls;
 public class dsLanguage
 {
     /// <summary>
-    /// Replaces the text of the labels, buttons and links under the control with the text
-    /// that the Translation table holds for that language and that text.
+    /// Replaces the text of the part's labels, buttons and links with the text that the
+    /// Translation table holds for that language and that text.
     /// </summary>
     public static void Translate(Control control, string langID)
     {
@@ -46,7 +46,10 @@ public class dsLanguage
             else if (child is HyperLink && texts.TryGetValue(((HyperLink)child).Text, out text))
                 ((HyperLink)child).Text = text;
 
-            Translate(child, texts);
+            // Lists and their items are naming containers: going into them would bind a list
+            // before its part has read the user that the list's Selecting handler needs.
+            if (!(child is INamingContainer))
+                Translate(child, texts);
         }
     }
 }

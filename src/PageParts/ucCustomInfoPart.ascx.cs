@@ -18,8 +18,8 @@ public partial class ucCustomInfoPart : PagePartBase
 
             dsLanguage.Translate(this, Session["DuoSTATIONLangID"].ToString());
 
-            string fileName = this.Request.PhysicalApplicationPath +
-                "\\" + ConfigurationManager.AppSettings["CustomHeaderHtmlFile"];
+            string fileName = Path.Combine(this.Request.PhysicalApplicationPath,
+                ConfigurationManager.AppSettings["CustomHeaderHtmlFile"]);
 
             StreamReader r = new StreamReader(fileName, Encoding.Default);
             string s = r.ReadToEnd();

@@ -1,0 +1,8 @@
+<%@ Page Language="C#" %>
+<html>
+<body>
+    <form runat="server">
+        <uc:InfoItem ID="ucInfoItem" runat="server" Mode="info" />
+    </form>
+</body>
+</html>

@@ -1,0 +1,7 @@
+<%@ Control Language="C#" CodeFile="ucFAQList.ascx.cs" Inherits="ucFAQList" %>
+<h3>Vanliga frågor</h3>
+<asp:DataList ID="DataList1" runat="server" DataSourceID="sqlFAQ" DataKeyField="InfoID" OnItemDataBound="DataList1_ItemDataBound">
+    <ItemTemplate><span id="spanItem" runat="server"><%# Eval("InfoTitle") %></span></ItemTemplate>
+</asp:DataList>
+<asp:SqlDataSource ID="sqlFAQ" runat="server" ConnectionString="<%$ ConnectionStrings:DuoSTATION %>" ProviderName="<%$ ConnectionStrings:DuoSTATION.ProviderName %>" OnSelecting="sqlFAQ_Selecting"
+    SelectCommand="SELECT * FROM Info WHERE (InfoType=1) AND (InfoVisibility IN (1,2)) ORDER BY InfoTime DESC" />
