@@ -7,6 +7,7 @@
         <uc:LoginPart ID="ucLoginPart" runat="server" />
         <uc:CustomInfoPart ID="ucCustomInfoPart" runat="server" />
         <uc:SearchPart ID="ucSearchPart" runat="server" />
+        <uc:CasesList ID="ucCasesList" runat="server" NumberOfCasesToShow="5" />
         <uc:InfoList ID="ucInfoList" runat="server" RowCount="5" />
         <uc:FAQList ID="ucFAQList" runat="server" RowCount="5" />
         <uc:KBList ID="ucKBList" runat="server" />

@@ -15,3 +15,9 @@ INSERT INTO Info (InfoID, InfoType, InfoTitle, InfoText, InfoTime, InfoVisibilit
     (15, 1, 'Fråga 5', '', '2026-01-05 08:00:00', 2), (16, 1, 'Fråga 6', '', '2026-01-06 08:00:00', 2),
     (17, 1, 'Intern fråga', '', '2026-01-07 08:00:00', 1),
     (21, 2, 'Artikel 1', 'Artikeltext 1', '2026-01-01 08:00:00', 2), (22, 2, 'Intern artikel', '', '2026-01-02 08:00:00', 1);
+INSERT INTO Cases (CaseID, CaseUniqueId, CaseTitle, CaseText, CaseStatus, CaseUserLoginName) VALUES
+    (101, 'c101', 'Skrivaren skriver inte', 'Skrivaren på plan 2 är tyst', 1, 'anna'), (102, 'c102', 'Nätverket', '', 0, 'anna'),
+    (103, 'c103', 'Ärende 3', '', 0, 'anna'), (104, 'c104', 'Ärende 4', '', 0, 'anna'), (105, 'c105', 'Ärende 5', '', 0, 'anna'),
+    (106, 'c106', 'Ärende 6', '', 0, 'anna'), (201, 'c201', 'Bos skrivare', 'Skrivaren hos Bo', 0, 'bo');
+INSERT INTO Documents VALUES ('d1', 'manual.pdf', 'manual.pdf');
+INSERT INTO DocLinks VALUES ('d1', 'CSE', 'c101');

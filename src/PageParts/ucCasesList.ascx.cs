@@ -29,6 +29,7 @@ public partial class ucCasesList : PagePartBase
             return;
         }
 
+        DataList1.DataBind();
         if (DataList1.Items.Count == 0)
         {
             lblInfo.Text = "Det finns inga ärenden att visa";

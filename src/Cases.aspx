@@ -1,0 +1,8 @@
+<%@ Page Language="C#" %>
+<html>
+<body>
+    <form runat="server">
+        <uc:CasesList ID="ucCasesList" runat="server" />
+    </form>
+</body>
+</html>
