@@ -43,13 +43,13 @@ public class CasesTests
     [Fact]
     public void StartPageListsUsersNewestCasesUpToTheLimitAndLinksToAllCases()
     {
-        Browser browser = new Browser();
-        string page = browser.LogIn("anna", "secret");
-        Assert.Equal("", Info(page));
+        Browser browser = Browser.As("anna", "secret");
+        Assert.Equal("", Info(browser.Page));
         Assert.Equal(new[] { "#000106 Ärende 6 Case.aspx?Id=106", "#000105 Ärende 5 Case.aspx?Id=105", "#000104 Ärende 4 Case.aspx?Id=104",
-            "#000103 Ärende 3 Case.aspx?Id=103", "#000102 Nätverket Case.aspx?Id=102" }, InfoTests.Items(page, "ucCasesList"));
-        Assert.Contains("id=\"ucCasesList_linkCases\" href=\"Cases.aspx\"", page);
-        string[] all = InfoTests.Items(browser.Get("Cases.aspx"), "ucCasesList");
+            "#000103 Ärende 3 Case.aspx?Id=103", "#000102 Nätverket Case.aspx?Id=102" }, browser.Items("ucCasesList"));
+        Assert.Contains("id=\"ucCasesList_linkCases\" href=\"Cases.aspx\"", browser.Page);
+        browser.Get("Cases.aspx");
+        string[] all = browser.Items("ucCasesList");
         Assert.Equal(6, all.Length);
         Assert.Equal("#000101 Skrivaren skriver inte Case.aspx?Id=101", all.Last());
     }
@@ -65,8 +65,7 @@ public class CasesTests
     [Fact]
     public void UploadedFileIsSavedLinkedToTheCaseAndListed()
     {
-        Browser browser = new Browser();
-        browser.LogIn("anna", "secret");
+        Browser browser = Browser.As("anna", "secret");
         browser.Get("Case.aspx?Id=103");
         string page = browser.Post(new[] { "ucUploadFile$btnUpload", "Lägg till fil" }, "ucUploadFile$FileUpload1", "rapport.txt", "Loggen");
         Assert.Equal(new[] { "rapport.txt" }, Documents(page));
@@ -80,8 +79,7 @@ public class CasesTests
     [Fact]
     public void FinishingACaseSavesSolutionResolvesAndReturnsToTheCase()
     {
-        Browser browser = new Browser();
-        browser.LogIn("anna", "secret");
+        Browser browser = Browser.As("anna", "secret");
         browser.Get("FinishCase.aspx?caseid=104");
         browser.Post(new[] { "ucFinishCase$FormView1$txtCaseSolution", "Bytte kabel", "ucFinishCase$btnUpdate", "Avsluta ärendet" });
         Assert.Equal("/Case.aspx?Id=104", browser.Url.PathAndQuery);

@@ -13,54 +13,42 @@ using Xunit;
 /// </summary>
 public sealed class Site : IDisposable
 {
-    public static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
-    public readonly string Dir = Path.Combine(Path.GetTempPath(), "duostation-test-" + Guid.NewGuid().ToString("N"));
     public const int Port = 8180;
+    public static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+    public readonly string Dir = Path.Combine(Path.GetTempPath(), "duostation-" + Guid.NewGuid().ToString("N"));
     readonly Process server;
 
     public Site()
     {
         Run("cp", "-r", Path.Combine(Root, "src"), Dir);
-        Run("rm", "-rf", Path.Combine(Dir, "Bin"), Path.Combine(Dir, "App_Data", "DuoSTATION.db"), Path.Combine(Dir, "App_Data", "Uploads"));
-        ProcessStartInfo start = new ProcessStartInfo(Path.Combine(Root, "start.sh"));
+        Run("rm", "-rf", Dir + "/Bin", Dir + "/App_Data/DuoSTATION.db", Dir + "/App_Data/Uploads");
+        ProcessStartInfo start = new ProcessStartInfo(Root + "/start.sh");
         start.Environment["PORT"] = Port.ToString();
         start.Environment["SITE"] = Dir;
         start.Environment["RUN"] = Dir + ".run";
         server = Process.Start(start);
-        using (HttpClient http = new HttpClient())
+        for (int i = 0; new HttpClient().GetAsync("http://127.0.0.1:" + Port + "/Start.aspx").ContinueWith(t => t.IsFaulted).Result; i++)
         {
-            for (int i = 0; ; i++)
-            {
-                try
-                {
-                    if (http.GetAsync("http://127.0.0.1:" + Port + "/Start.aspx").Result.StatusCode == HttpStatusCode.OK)
-                        break;
-                }
-                catch (AggregateException) when (i < 120)
-                {
-                }
-                Thread.Sleep(1000);
-            }
+            Assert.True(i < 120, "the site did not start");
+            Thread.Sleep(1000);
         }
         Sql(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Seed.sql")));
     }
 
     public string Sql(string sql)
     {
-        return Run("sqlite3", Path.Combine(Dir, "App_Data", "DuoSTATION.db"), sql);
+        return Run("sqlite3", Dir + "/App_Data/DuoSTATION.db", sql);
     }
 
     public static string Run(string file, params string[] args)
     {
-        ProcessStartInfo start = new ProcessStartInfo(file) { RedirectStandardOutput = true };
-        foreach (string arg in args)
-            start.ArgumentList.Add(arg);
+        ProcessStartInfo start = new ProcessStartInfo(file, args) { RedirectStandardOutput = true };
         using (Process process = Process.Start(start))
         {
-            string output = process.StandardOutput.ReadToEnd();
+            string output = process.StandardOutput.ReadToEnd().Trim();
             process.WaitForExit();
             Assert.True(process.ExitCode == 0, file + " failed");
-            return output.Trim();
+            return output;
         }
     }
 
@@ -91,13 +79,30 @@ public sealed class Browser
     public string Page;
     public Uri Url;
 
+    /// <summary>
+    /// A new browser, logged in unless login is null.
+    /// </summary>
+    public static Browser As(string login, string password)
+    {
+        Browser browser = new Browser();
+        if (login != null)
+            browser.LogIn(login, password);
+        return browser;
+    }
+
+    public string LogIn(string login, string password)
+    {
+        Get("Start.aspx");
+        return Post(new[] { "ucLoginPart$txtUserName", login, "ucLoginPart$txtPassword", password, "ucLoginPart$btnLogin", "Logga in" });
+    }
+
     public string Get(string url)
     {
         return Read(http.GetAsync(url).Result);
     }
 
     /// <summary>
-    /// Posts the current page's form back with its hidden fields, the given name/value pairs, and a file if one is given.
+    /// Posts the page's form back with its hidden fields, the given name/value pairs, and a file if one is given.
     /// </summary>
     public string Post(string[] fields, string fileField = null, string fileName = null, string fileText = null)
     {
@@ -112,10 +117,13 @@ public sealed class Browser
         return Read(http.PostAsync(new Uri(Url, action), form).Result);
     }
 
-    public string LogIn(string name, string password)
+    /// <summary>
+    /// The titles that a list part shows, each with the page that it opens.
+    /// </summary>
+    public string[] Items(string list)
     {
-        Get("Start.aspx");
-        return Post(new[] { "ucLoginPart$txtUserName", name, "ucLoginPart$txtPassword", password, "ucLoginPart$btnLogin", "Logga in" });
+        return Regex.Matches(Page, "id=\"" + list + "_DataList1_[^\"]*\" onClick=\"window.location.href=&#39;([^&]*)&amp;ref=[^\"]*\">([^<]*)<")
+            .Select(m => m.Groups[2].Value + " " + m.Groups[1].Value).ToArray();
     }
 
     string Read(HttpResponseMessage response)

@@ -57,7 +57,7 @@ public partial class ucSearchResultGrid : PagePartBase
             if (((System.Data.DataRowView)(e.Item.DataItem))["type"].ToString().ToUpper() == "FAQ")
             {
                 HtmlGenericControl divItem = (HtmlGenericControl)e.Item.FindControl("divItem");
-                divItem.Attributes.Add("onClick", "window.location.href='Faq.aspx?InfoId=" + DataList1.DataKeys[e.Item.ItemIndex].ToString().Replace("I", "") + "&ref=" + AsRefferer + "'");
+                divItem.Attributes.Add("onClick", "window.location.href='FAQ.aspx?InfoId=" + DataList1.DataKeys[e.Item.ItemIndex].ToString().Replace("I", "") + "&ref=" + AsRefferer + "'");
                 ((Image)e.Item.FindControl("imgCaseStatus")).ImageUrl = Util.GetImageUrl("ImgFAQ", Page);
             }
 
