@@ -21,3 +21,4 @@ INSERT INTO Cases (CaseID, CaseUniqueId, CaseTitle, CaseText, CaseStatus, CaseUs
     (106, 'c106', 'Ärende 6', '', 0, 'anna'), (201, 'c201', 'Bos skrivare', 'Skrivaren hos Bo', 0, 'bo');
 INSERT INTO Documents VALUES ('d1', 'manual.pdf', 'manual.pdf');
 INSERT INTO DocLinks VALUES ('d1', 'CSE', 'c101');
+INSERT INTO Users VALUES ('nils', 'NOVELL', 'Nils Nordin', '', 0, 0), ('olle', 'NOVELL', 'Olle Lund', '', 0, 0), ('wille', 'WIN', 'Wille Win', 'x', 0, 0);
