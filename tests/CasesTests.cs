@@ -67,6 +67,7 @@ public class CasesTests
     {
         Browser browser = Browser.As("anna", "secret");
         browser.Get("Case.aspx?Id=103");
+        browser.Post(new[] { "ucUploadFile$btnUpload", "Lägg till fil" });
         string page = browser.Post(new[] { "ucUploadFile$btnUpload", "Lägg till fil" }, "ucUploadFile$FileUpload1", "rapport.txt", "Loggen");
         Assert.Equal(new[] { "rapport.txt" }, Documents(page));
 

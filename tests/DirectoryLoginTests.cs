@@ -41,6 +41,7 @@ public class DirectoryLoginTests : IClassFixture<Slapd>
     [Theory]
     [InlineData("nils", "ldappw", "Nils Nordin (nils)")]
     [InlineData("olle", "ollepw", "Olle Lund (olle)")]
+    [InlineData("NOVELL\\nils", "ldappw", "Nils Nordin (nils)")]
     [InlineData("nils", "wrong", null)]
     [InlineData("wille", "x", null)]
     public void GroupsAuthTypePicksNDSOrActiveDirectory(string login, string password, string shown)

@@ -29,6 +29,7 @@ public class LoginTests
 
     [Theory]
     [InlineData("anna", "wrong")]
+    [InlineData("anna", "SECRET")]
     [InlineData("nobody", "secret")]
     [InlineData("LAB\\bo", "pw1")]
     public void WrongPasswordOrUnknownUserFails(string name, string password)

@@ -103,7 +103,7 @@ public partial class ucLoginPart : PagePartBase
                 authenticated = AuthenticateAD(txtUserName.Text, txtPassword.Text);
                 break;
             case "NDS":
-                authenticated = AuthenticateNDS(txtUserName.Text, txtPassword.Text);
+                authenticated = AuthenticateNDS(Session["UserLoginName"].ToString(), txtPassword.Text);
                 break;
         }
 
@@ -172,7 +172,7 @@ public partial class ucLoginPart : PagePartBase
             users = (System.Data.DataView)sqlUser.Select(DataSourceSelectArguments.Empty);
 
         if (users.Table.Rows.Count > 0)
-            if (users.Table.Rows[0]["UserAuthPassword"].ToString().ToUpper() == Password.ToUpper())
+            if (users.Table.Rows[0]["UserAuthPassword"].ToString() == Password)
                 return true;
 
         return false;

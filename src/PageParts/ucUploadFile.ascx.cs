@@ -20,6 +20,9 @@ public partial class ucUploadFile : PagePartBase
 
        System.Data.DataView caseData;
 
+       if (FileUpload1.FileName == "")
+           return;
+
        String FullFileName = Util.GetFileUploadPath() + FileUpload1.FileName.Replace(".", "." + id + ".");
        FileUpload1.SaveAs(FullFileName);
 
