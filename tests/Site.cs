@@ -27,7 +27,7 @@ public sealed class Site : IDisposable
         start.Environment["SITE"] = Dir;
         start.Environment["RUN"] = Dir + ".run";
         server = Process.Start(start);
-        for (int i = 0; new HttpClient().GetAsync("http://127.0.0.1:" + Port + "/Start.aspx").ContinueWith(t => t.IsFaulted).Result; i++)
+        for (int i = 0; new HttpClient().GetAsync("http://127.0.0.1:" + Port + "/Start.aspx").ContinueWith(t => t.IsFaulted || t.Result.StatusCode != HttpStatusCode.OK).Result; i++)
         {
             Assert.True(i < 120, "the site did not start");
             Thread.Sleep(1000);
