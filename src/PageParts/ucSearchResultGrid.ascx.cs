@@ -15,7 +15,7 @@ public partial class ucSearchResultGrid : PagePartBase
     {
         userInfo = Session["UserInfo"] as dsUser;
     }
-    protected void sqlSearchInfo_Selecting(object sender, SqlDataSourceSelectingEventArgs e)
+    protected void sqlSearch_Selecting(object sender, SqlDataSourceSelectingEventArgs e)
     {
         if (Session["UserLoginName"] == null)
         {
