@@ -239,7 +239,6 @@ public partial class ucLoginPart : PagePartBase
                     {
                         while (loginResults.hasMore() && !authenticated)
                         {
-                            nextEntry = null;
                             nextEntry = loginResults.next();
                             loginDN = nextEntry.DN;
 
